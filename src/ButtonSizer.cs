@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour, so attaching it changes nothing.
+/// </summary>
+public class ButtonSizer : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}
