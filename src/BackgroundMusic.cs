@@ -21,6 +21,7 @@ public class BackgroundMusic : MonoBehaviour
 			missionClip = Resources.Load("Music/EDMLoop1") as AudioClip;
 			menuClip = Resources.Load("Music/tobefree") as AudioClip;
 			musicplayer.clip = menuClip;
+			musicplayer.Play();
 			musicplayer.loop = true;
 			DontDestroyOnLoad(musicplayer);
 		}
@@ -36,6 +37,7 @@ public class BackgroundMusic : MonoBehaviour
 		{
 			musicplayer.Stop();
 			musicplayer.clip = menuClip;
+			musicplayer.Play();
 			musicplayer.loop = true;
 			DontDestroyOnLoad(musicplayer);
 		}
