@@ -15,8 +15,6 @@ public static class Commands
 		float number = 0;
 		bool hasNumber = words.Length > 1 && float.TryParse(words[words.Length - 1], out number);
 		var target = words.Length == 2 ? GameObject.Find(words[1]) : null;
-		var slider = GameObject.Find("SpeedSlider")?.GetComponent<Slider>();
-		var ball = GameObject.Find("Ball")?.GetComponent<Collider>();
 		switch(words.FirstOrDefault())
 		{
 			case "frames" when hasNumber:
@@ -33,7 +31,7 @@ public static class Commands
 				Input.touches = new Touch[0];
 				Console.WriteLine("tapped " + words[1] + " at " + middle + ", now in " + Application.loadedLevelName);
 				break;
-			case "slider" when hasNumber && slider != null:
+			case "slider" when hasNumber && GameObject.Find("SpeedSlider")?.GetComponent<Slider>() is Slider slider:
 				slider.value = number;
 				Console.WriteLine("slider at " + slider.value);
 				break;
@@ -41,7 +39,7 @@ public static class Commands
 				Input.acceleration.x = number;
 				Console.WriteLine("tilted to " + number);
 				break;
-			case "enter" when target != null && ball != null:
+			case "enter" when target != null && GameObject.Find("Ball")?.GetComponent<Collider>() is Collider ball:
 				target.SendMessage("OnTriggerEnter", ball);
 				Console.WriteLine("the ball entered " + words[1]);
 				break;
