@@ -25,7 +25,7 @@ public class MoveObstacleSidewaysScript: MonoBehaviour {
 		thisObstacle = GetComponent<Transform>();
 		isEnd = false;
 		end = new Vector3(thisObstacle.localPosition.x + distanceDepth, thisObstacle.localPosition.y + distanceUp, thisObstacle.localPosition.z + distanceSide);
-		startP = thisObstacle.position;
+		startP = thisObstacle.localPosition;
 
 		goal = GameObject.Find("GoalLine").GetComponent<Transform>();
 		gds = goal.GetComponent<GoalDetectScript>();
@@ -40,11 +40,11 @@ public class MoveObstacleSidewaysScript: MonoBehaviour {
 			{		
 				// Moving a fraction of the remaining gap each frame eases in. Direction flips once
 				// within 3 units of either end.
-				thisObstacle.position = Vector3.LerpUnclamped(thisObstacle.position, startP, Time.deltaTime * speed);
+				thisObstacle.localPosition = Vector3.LerpUnclamped(thisObstacle.localPosition, startP, Time.deltaTime * speed);
 			}
 			else
 			{
-				thisObstacle.position = Vector3.Slerp(thisObstacle.position, end, Time.deltaTime * speed);
+				thisObstacle.localPosition = Vector3.Slerp(thisObstacle.localPosition, end, Time.deltaTime * speed);
 			}
 
 			Debug.Log(end.x - thisObstacle.localPosition.x);

@@ -250,17 +250,24 @@ public class GameTests
 	[Fact]
 	public void ObstacleMovesToItsFarPointAndBackUntilTheGoal()
 	{
-		Play("Mission2");
-		var obstacle = GameObject.Find("Obstacle").transform;
-		Vector3 start = new Vector3(10, 0, 30), end = new Vector3(10, 0, 50);
-		bool far = false, back = false;
-		for(int i = 0; i < 200 && !back; i++)
+		Transform obstacle = null;
+		// Its points are kept in its parent's space, as set in the scene, whether or not the parent is moved.
+		foreach(var offset in new[] { Vector3.zero, new Vector3(0, 5, 100) })
 		{
-			Commands.Run("frames 1");
-			far = far || Vector3.Distance(obstacle.position, end) < 3;
-			back = far && Vector3.Distance(obstacle.position, start) < 3;
+			Host.Load("Mission2");
+			obstacle = GameObject.Find("Obstacle").transform;
+			obstacle.parent = new GameObject("Stage").transform;
+			obstacle.parent.position = offset;
+			Vector3 start = offset + new Vector3(10, 0, 30), end = offset + new Vector3(10, 0, 50);
+			bool far = false, back = false;
+			for(int i = 0; i < 200 && !back; i++)
+			{
+				Commands.Run("frames 1");
+				far = far || Vector3.Distance(obstacle.position, end) < 3;
+				back = far && Vector3.Distance(obstacle.position, start) < 3;
+			}
+			Assert.True(back, "offset " + offset);
 		}
-		Assert.True(back);
 		Commands.Run("enter GoalLine");
 		var stopped = obstacle.position;
 		Commands.Run("frames 10");
