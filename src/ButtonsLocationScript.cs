@@ -14,11 +14,11 @@ public class ButtonsLocationScript : MonoBehaviour {
 	private float rSideMultiplier;
 	private float lSideMultiplier;
 
-	private string menuName;
+	private string missionName;
 
 	void Start () 
 	{
-		menuName = Application.loadedLevelName;
+		missionName = Application.loadedLevelName;
 		jump = GameObject.Find("JumpButton").GetComponent<GUITexture>();
 		next = GameObject.Find("LevelButton").GetComponent<GUITexture>();
 		menu = GameObject.Find("ExitButton").GetComponent<GUITexture>();
@@ -72,7 +72,7 @@ public class ButtonsLocationScript : MonoBehaviour {
 
 		// Missions whose names end in 0 are the last of a ten-mission page, so no next-mission
 		// button is shown there.
-		if(menuName.EndsWith("0"))
+		if(missionName.EndsWith("0"))
 		{
 			next.enabled = false;
 		}
