@@ -20,8 +20,7 @@ public class SceneChangeLogic : TouchScript {
 		{
 			// Skips the 7 characters of "Mission", so "Mission23" gives 23, which returns to
 			// Menu3.
-			string si = Application.loadedLevelName.Substring(7);
-			int i = int.Parse(si);
+			int i = int.Parse(Application.loadedLevelName.Substring(7));
 			if(i > 0 && i < 11)
 			{
 				Application.LoadLevel("Menu1");
@@ -73,8 +72,7 @@ public class SceneChangeLogic : TouchScript {
 		if(buttonName == "LevelButton")
 		{
 			// Loads the mission numbered one higher, for example Mission7 to Mission8.
-			string si = Application.loadedLevelName.Substring(7);
-			int i = int.Parse(si);
+			int i = int.Parse(Application.loadedLevelName.Substring(7));
 			i = i + 1;
 			Application.LoadLevel("Mission" + i.ToString());
 		}
