@@ -49,12 +49,12 @@ public class MoveObstacleSidewaysScript: MonoBehaviour {
 
 			Debug.Log(end.x - thisObstacle.localPosition.x);
 
-			if(Vector3.Distance(new Vector3(thisObstacle.localPosition.x,thisObstacle.localPosition.y,thisObstacle.localPosition.z ), end)  < 3)
+			if(Vector3.Distance(thisObstacle.localPosition, end)  < 3)
 			{
 				isEnd = true;
 			}
 
-			if(Vector3.Distance(new Vector3(thisObstacle.localPosition.x,thisObstacle.localPosition.y,thisObstacle.localPosition.z ), startP)  < 3)
+			if(Vector3.Distance(thisObstacle.localPosition, startP)  < 3)
 			{
 				isEnd = false;
 			}
