@@ -66,7 +66,7 @@ public class GoalDetectScript : MonoBehaviour {
 			if(this.name == "GoalLine") 
 			{
 				rb.useGravity = false;
-				rb.velocity = new Vector3(0,0,0);
+				rb.velocity = Vector3.zero;
 				rb.freezeRotation = true;
 			  
 				this.bms.canMoveIsFalse();

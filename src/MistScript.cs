@@ -19,7 +19,7 @@ public class MistScript : MonoBehaviour {
 		if (other.gameObject.name == "Ball")
 		{ 
 			rb.useGravity = false;
-			rb.velocity = new Vector3(0,0,0);
+			rb.velocity = Vector3.zero;
 			this.bms.canMoveIsFalse();
 		}
 	} 
