@@ -3,7 +3,7 @@ using UnityEngine;
 public class BackgroundMusic : MonoBehaviour
 {	
 	/// <summary>
-	/// Only ever written; none of the shown code reads it.
+	/// Only ever written; nothing reads it.
 	/// </summary>
 	private static bool AudioBegin = false;
 	private static AudioSource musicplayer = new AudioSource();
